@@ -1,0 +1,58 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+//テストからゲームを動かす：レベルはホストのlevel_builderで、levels.txtの名前から作る
+public static class game {
+	static readonly string[] levels = File.ReadAllLines (Path.Combine (AppContext.BaseDirectory, "levels.txt"));
+
+	public static main_object main { get { return GameObject.Find ("g0000et_script_object").GetComponent<main_object> (); } }
+	public static itembox_object box { get { return GameObject.Find ("g0000et_itembox").GetComponent<itembox_object> (); } }
+
+	//保存データの無い初回起動でタイトルを出す
+	public static main_object start (string culture = "en-US", RuntimePlatform platform = RuntimePlatform.LinuxPlayer) {
+		CultureInfo.CurrentUICulture = new CultureInfo (culture);
+		Application.platform = platform;
+		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), Guid.NewGuid () + ".json");
+		return restart ();
+	}
+
+	//アプリの再起動：保存済みのPlayerPrefsを読み直し、staticは起動時の値に戻る
+	public static main_object restart () {
+		PlayerPrefs.path = PlayerPrefs.path;
+		typeof (main_object).TypeInitializer.Invoke (null, null);
+		Engine.Reset ();
+		Engine.loadLevel = level => level_builder.build (level_builder.shared.Concat (level == "scenes00_01" ? level_builder.title : levels.First (l => l.StartsWith (level)).Split (' ').Skip (1)).ToArray ());
+		Application.LoadLevel ("scenes00_01");
+		return play (0.1f);
+	}
+
+	//タイトルから進行フラグprogressでレベルnへ（ベッド経由）
+	public static main_object level (int n, int progress = 0) {
+		main.change_s_stage (progress);
+		play (1f);
+		if (n != 1) {
+			main.change_stage ("0" + n);
+			play (1f);
+		}
+		return main;
+	}
+
+	public static main_object play (float seconds) {
+		for (float t = 0f; t < seconds - 0.001f; t += 1f / 30) {
+			Engine.Frame (1f / 30);
+		}
+		return main;
+	}
+
+	//レベル内のオブジェクト（非表示のものも）
+	public static GameObject obj (string name) { return main.go (name); }
+	public static bool shown (string name) { return obj (name).activeInHierarchy; }
+	public static string text (string name) { return obj (name).GetComponent<Text> ().text; }
+}
