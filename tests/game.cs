@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -26,7 +27,9 @@ public static class game {
 	//アプリの再起動：保存済みのPlayerPrefsを読み直し、staticは起動時の値に戻る
 	public static main_object restart () {
 		PlayerPrefs.path = PlayerPrefs.path;
-		typeof (main_object).TypeInitializer.Invoke (null, null);
+		foreach (FieldInfo f in typeof (main_object).GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+			f.SetValue (null, f.FieldType == typeof (string) ? string.Empty : f.FieldType == typeof (int[]) ? new int [7] : f.Name == "lang" ? 1 : 0);
+		}
 		Engine.Reset ();
 		Engine.loadLevel = level => level_builder.build (level_builder.shared.Concat (level == "scenes00_01" ? level_builder.title : levels.First (l => l.StartsWith (level)).Split (' ').Skip (1)).ToArray ());
 		Application.LoadLevel ("scenes00_01");
@@ -53,6 +56,6 @@ public static class game {
 
 	//レベル内のオブジェクト（非表示のものも）
 	public static GameObject obj (string name) { return main.go (name); }
-	public static bool shown (string name) { return obj (name).activeInHierarchy; }
+	public static bool shown (string name) { return GameObject.Find (name); }
 	public static string text (string name) { return obj (name).GetComponent<Text> ().text; }
 }
