@@ -2,7 +2,6 @@
 // and turns lines typed on standard input into the calls that the scene's buttons make, one a line:
 // a public method of main_object or itembox_object and its one argument, e.g. "ev0 g0000it_yajirusi_english".
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -40,9 +39,8 @@ public static class level_builder {
 			obj.AddComponent<common_object> ();
 			obj.AddComponent<Animator> ();
 			obj.AddComponent<Text> ();
-			if (File.Exists (Path.Combine (AppContext.BaseDirectory, "Assets/Resources/pict_binary", name + ".bytes"))) {
-				obj.AddComponent<Image> ().sprite = Sprite.Create (new Texture2D (0, 0), new Rect (0, 0, 0, 0), Vector2.zero);
-				obj.GetComponent<Image> ().sprite.name = name;
+			if (Resources.Load ("pict_binary/" + name)) {
+				obj.AddComponent<Image> ().sprite = new Sprite { name = name };
 			}
 		}
 		for (int a = 0; a < 10; a++) {

@@ -3,7 +3,7 @@
 using UnityEngine;
 
 namespace GoogleMobileAds.Api {
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Bottom }
 
 	public class AdSize {
 		public static AdSize Banner { get; } = new AdSize ();
