@@ -53,6 +53,13 @@ public static class level_builder {
 		GameObject.Find ("g0000et_map").AddComponent<map_object> ();
 		GameObject.Find ("g0000et_script_object").AddComponent<main_object> ();
 	}
+
+	//1/30秒のフレームを指定秒数回す
+	public static void play (float seconds) {
+		for (float t = 0f; t < seconds - 0.001f; t += 1f / 30) {
+			Engine.Frame (1f / 30);
+		}
+	}
 }
 
 static class Program {
@@ -92,11 +99,9 @@ static class Program {
 		Console.WriteLine ("no button calls " + w [0]);
 	}
 
-	//1/30秒のフレームを指定秒数回して画面を出す
+	//指定秒数回して画面を出す
 	static void play (float seconds) {
-		for (float t = 0f; t < seconds; t += 1f / 30) {
-			Engine.Frame (1f / 30);
-		}
+		level_builder.play (seconds);
 		Console.WriteLine ("---- " + Application.loadedLevelName + " " + Time.timeSinceLevelLoad.ToString ("0.0") + "s");
 		Console.WriteLine ("shown: " + string.Join (" ", GameObject.FindObjectsOfType (typeof (GameObject)).Select (o => o.name).Where (n => n.IndexOf ("so_") != 5)));
 		foreach (string m in new [] { "g0000et_mess", "g0000et_mess_but" }) {

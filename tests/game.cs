@@ -48,9 +48,7 @@ public static class game {
 	}
 
 	public static main_object play (float seconds) {
-		for (float t = 0f; t < seconds - 0.001f; t += 1f / 30) {
-			Engine.Frame (1f / 30);
-		}
+		level_builder.play (seconds);
 		return main;
 	}
 
