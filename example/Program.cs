@@ -1,7 +1,8 @@
-// The host's part (what Unity does for the game): builds the title level's objects, runs the engine loop,
+// The host's part (what Unity does for the game): builds each level's objects (levels.txt), runs the engine loop,
 // and turns lines typed on standard input into the calls that the scene's buttons make, one a line:
 // a public method of main_object or itembox_object and its one argument, e.g. "ev0 g0000it_yajirusi_english".
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -18,11 +19,6 @@ public static class level_builder {
 		"g0000so_get2 g0000so_get3 g0000so_hasami g0000so_hasi g0000so_highspeed-movement1 g0000so_item_use1 g0000so_item_use2 " +
 		"g0000so_kagi_get g0000so_kami g0000so_microwave-tin1 g0000so_ochiru g0000so_powan g0000so_robo_dance g0000so_rub03 " +
 		"g0000so_shapen g0000so_soujiki_01S g0000so_switch g0000et_script_object").Split (' ');
-
-	//タイトル（scenes00_01）
-	public static readonly string[] title = ("g0000sc_opening g0000it_title_english g0000it_title_chinese g0000it_title2_english " +
-		"g0000it_title2_japanese g0000it_title2_chinese g0000it_yajirusi_japanese g0000it_yajirusi_english g0000it_yajirusi_chinese " +
-		"g0000it_lanravan g0000it_lanravan_bunner g0604it_review g0604it_review_yes lang_Text").Split (' ');
 
 	//シーンで親の下にある物（親を隠すと一緒に隠れる）
 	static readonly string[][] parents = { new [] { "g0000et_map_here", "g0000et_map" }, new [] { "g0000et_yajirusi_no", "g0000et_mess_but" },
@@ -54,6 +50,11 @@ public static class level_builder {
 		GameObject.Find ("g0000et_script_object").AddComponent<main_object> ();
 	}
 
+	//Unityのシーンの代わり：levels.txtのそのレベルの行の名前と共通UIでオブジェクトを作る
+	public static void load (string level) {
+		build (shared.Concat (File.ReadAllLines (Path.Combine (AppContext.BaseDirectory, "levels.txt")).First (l => l.StartsWith (level + " ")).Split (' ').Skip (1)).ToArray ());
+	}
+
 	//1/30秒のフレームを指定秒数回す
 	public static void play (float seconds) {
 		for (float t = 0f; t < seconds - 0.001f; t += 1f / 30) {
@@ -64,21 +65,14 @@ public static class level_builder {
 
 static class Program {
 	static void Main () {
-		Engine.loadLevel = level => {
-			if (level != "scenes00_01") {
-				Console.WriteLine ("The game loaded " + level + ": Unity scenes are not part of this project.");
-				PlayerPrefs.Save ();
-				Environment.Exit (0);
-			}
-			level_builder.build (level_builder.shared.Concat (level_builder.title).ToArray ());
-		};
+		Engine.loadLevel = level_builder.load;
 		Application.LoadLevel ("scenes00_01");
 		play (1f);
 		for (string line; (line = Console.ReadLine ()) != null;) {
 			if (line.Trim () != string.Empty) {
 				tap (line.Trim ().Split (' ', 2));
-				play (3f);
 			}
+			play (3f); //空行はタップ無しで時間だけ進める
 		}
 		PlayerPrefs.Save (); //Unityは終了時に保存する
 	}
@@ -103,10 +97,13 @@ static class Program {
 	static void play (float seconds) {
 		level_builder.play (seconds);
 		Console.WriteLine ("---- " + Application.loadedLevelName + " " + Time.timeSinceLevelLoad.ToString ("0.0") + "s");
-		Console.WriteLine ("shown: " + string.Join (" ", GameObject.FindObjectsOfType (typeof (GameObject)).Select (o => o.name).Where (n => n.IndexOf ("so_") != 5)));
-		foreach (string m in new [] { "g0000et_mess", "g0000et_mess_but" }) {
-			if (GameObject.Find (m)) {
-				Console.WriteLine ("message: " + GameObject.Find (m).GetComponent<Text> ().text.Trim ());
+		GameObject[] shown = GameObject.FindObjectsOfType (typeof (GameObject)).Cast<GameObject> ().Where (o => o.name.IndexOf ("so_") != 5).ToArray ();
+		Console.WriteLine ("shown: " + string.Join (" ", shown.Select (o => o.name)));
+		//表示中のテキスト（改行と空白は一つの空白に）
+		foreach (GameObject o in shown) {
+			string text = string.Join (" ", o.GetComponent<Text> ().text.Split ((char[]) null, StringSplitOptions.RemoveEmptyEntries));
+			if (text != string.Empty) {
+				Console.WriteLine (o.name + ": " + text);
 			}
 		}
 		Console.WriteLine ("items: " + string.Join (" ", GameObject.Find ("g0000et_itembox").GetComponent<itembox_object> ().i_name));

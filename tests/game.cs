@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,8 +10,6 @@ using Xunit;
 
 //テストからゲームを動かす：レベルはホストのlevel_builderで、levels.txtの名前から作る
 public static class game {
-	static readonly string[] levels = File.ReadAllLines (Path.Combine (AppContext.BaseDirectory, "levels.txt"));
-
 	public static main_object main { get { return GameObject.Find ("g0000et_script_object").GetComponent<main_object> (); } }
 	public static itembox_object box { get { return GameObject.Find ("g0000et_itembox").GetComponent<itembox_object> (); } }
 
@@ -31,7 +28,7 @@ public static class game {
 			f.SetValue (null, f.FieldType == typeof (string) ? string.Empty : f.FieldType == typeof (int[]) ? new int [7] : f.Name == "lang" ? 1 : 0);
 		}
 		Engine.Reset ();
-		Engine.loadLevel = level => level_builder.build (level_builder.shared.Concat (level == "scenes00_01" ? level_builder.title : levels.First (l => l.StartsWith (level)).Split (' ').Skip (1)).ToArray ());
+		Engine.loadLevel = level_builder.load;
 		Application.LoadLevel ("scenes00_01");
 		return play (0.1f);
 	}
