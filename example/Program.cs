@@ -50,9 +50,12 @@ public static class level_builder {
 		GameObject.Find ("g0000et_script_object").AddComponent<main_object> ();
 	}
 
-	//Unityのシーンの代わり：levels.txtのそのレベルの行の名前と共通UIでオブジェクトを作る
+	//Unityのシーンの代わり：各レベルのオブジェクト名（一行に「レベル名 名前...」）
+	static readonly string[] levels = File.ReadAllLines (Path.Combine (AppContext.BaseDirectory, "levels.txt"));
+
+	//levels.txtのそのレベルの行の名前と共通UIでオブジェクトを作る
 	public static void load (string level) {
-		build (shared.Concat (File.ReadAllLines (Path.Combine (AppContext.BaseDirectory, "levels.txt")).First (l => l.StartsWith (level + " ")).Split (' ').Skip (1)).ToArray ());
+		build (shared.Concat (levels.First (l => l.StartsWith (level + " ")).Split (' ').Skip (1)).ToArray ());
 	}
 
 	//1/30秒のフレームを指定秒数回す
