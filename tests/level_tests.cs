@@ -113,6 +113,11 @@ public class level_tests {
 		main.ev3 ("g0316it_futa");
 		main.ev3 ("g0316it_opl_cheese1");
 		Assert.Equal (new [] { "g0316it_nezu_cheeseb" }, game.box.i_name);
+
+		main.item_get ("g0315it_panel0");
+		use ("g0315it_panel0b", main.ev3, "g0315it_panels0");
+		main.ev3 ("g0315it_panels0");
+		Assert.Equal (new [] { "g0316it_nezu_cheeseb", "g0315it_panel0b" }, game.box.i_name);
 	}
 
 	[Fact]
@@ -261,6 +266,7 @@ public class level_tests {
 		game.box.icon_push ("g0302it_strow2b");
 		game.box.icon_push ("g0308it_gomb");
 		Assert.Equal (new [] { "g0303it_blunkob" }, game.box.i_name);
+		Assert.Equal ("g0303it_blunkob", main.select_i ());
 	}
 
 	[Fact]

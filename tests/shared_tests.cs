@@ -232,6 +232,7 @@ public class shared_tests {
 			main.ev6 ("g0604it_review_yes");
 			Assert.Equal ("http://www.lanravan.example/", Application.openedURL);
 			game.restart ();
+			Assert.Contains ("banner destroyed: ad unit YOUR_ANDROID_AD_UNIT_ID", log.ToString ());
 			Assert.Contains ("ad unit ca-app-pub-3940256099942544/6300978111 at Bottom", log.ToString ());
 		} finally {
 			Console.SetError (err);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class start_tests {
@@ -18,5 +19,14 @@ public class start_tests {
 		game.start ("ja-JP");
 		Assert.False (game.shown ("g0000it_title_english") || game.shown ("g0000it_title_chinese"));
 		Assert.Equal ("1", PlayerPrefs.GetString ("lang_data"));
+
+		//既定のスプライト（UISprite）の画像は差し替えない
+		Engine.loadLevel = level => {
+			level_builder.load (level);
+			new GameObject ("g0000et_frame").AddComponent<Image> ().sprite = new Sprite { name = "UISprite" };
+		};
+		Application.LoadLevel ("scenes00_01");
+		game.play (0.1f);
+		Assert.Contains ("Loading......", game.text ("g0000et_mess"));
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads (AdMob) banner: there is no ad service here, so a banner shows no ad
-// and only logs that it was requested for that ad unit at that position.
+// and only logs that it was requested for that ad unit at that position, and that it was destroyed.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api {
@@ -26,6 +26,10 @@ namespace GoogleMobileAds.Api {
 
 		public void LoadAd (AdRequest request) {
 			Debug.Log ("banner requested: ad unit " + adUnitId + " at " + position);
+		}
+
+		public void Destroy () {
+			Debug.Log ("banner destroyed: ad unit " + adUnitId);
 		}
 	}
 }

@@ -143,8 +143,11 @@ namespace UnityEngine {
 		//Application.LoadLevelで読み込むレベルのオブジェクトを作る（ホストが設定）
 		public static Action<string> loadLevel;
 
-		//今のレベルのオブジェクト、コルーチン、時間を捨てる
+		//今のレベルのオブジェクト（OnDestroyを呼んで）、コルーチン、時間を捨てる
 		public static void Reset () {
+			foreach (MonoBehaviour b in started) {
+				call (b, "OnDestroy");
+			}
 			GameObject.all.Clear ();
 			behaviours.Clear ();
 			coroutines.Clear ();

@@ -26,6 +26,7 @@ public class main_object : MonoBehaviour {
 
 	private static int[] s6_c = new int[7]; //ビンを使用した回数
 	private static int lang = 1; //使用言語 1=日本語 2=英語 3=中国語
+	private BannerView bannerView; //表示中のバナー（シーン移動で破棄）
 	// Use this for initialization
 	void Start () {
 
@@ -51,10 +52,10 @@ public class main_object : MonoBehaviour {
 				if(g_object[i].GetComponent<Image>()){
 					pi_no = g_object[i].GetComponent<Image>().sprite.name;
 					if( pi_no != "UISprite" && pi_no != "None"){
+						obj_put_pic(g_object[i] , pi_no);
 					}else{
 						Debug.Log("ななし　"+ g_object [i].name);
 					}
-					obj_put_pic(g_object[i] , pi_no);
 				}
 			}
 		}
@@ -470,13 +471,17 @@ public class main_object : MonoBehaviour {
 		}
 
 		//Create a banner view at the bottom of the screen
-		BannerView bannerView = new BannerView (adUnitID, AdSize.Banner, AdPosition .Bottom);
+		bannerView = new BannerView (adUnitID, AdSize.Banner, AdPosition .Bottom);
 		
 		//Create an empty ad request
 		AdRequest request = new AdRequest.Builder () .Build ();
 		
 		//Load the banner with the request
 		bannerView.LoadAd (request);
+	}
+
+	void OnDestroy () {
+		bannerView.Destroy ();
 	}
 
 	//シーン移動とオブジェクトの描画
@@ -1853,11 +1858,11 @@ public class main_object : MonoBehaviour {
 						if(select_i() == "g0315it_panel" + j + "b"){
 							del_i("g0315it_panel" + j + "b");
 							chpic ("g0315it_panels" + wa_s, j+2);
-							ev_f[150 + i] = j;
+							ev_f[150 + i] = j + 1;
 						}
 					}
 				}else{//if
-					item_get("g0315it_panel" + ev_f[150 + i]);
+					item_get("g0315it_panel" + (ev_f[150 + i] - 1));
 					chpic ("g0315it_panels" + wa_s, 1);
 					ev_f[150 + i] = 0;
 				}

@@ -77,6 +77,7 @@ public class itembox_object : MonoBehaviour {
 				play("g0000so_get3");
 				del_i(i_select);
 				item_cha(i_select2,vs[2]);
+				i_select2 = vs[2];
 				item_eff(vs[2]);
 				return;
 			}
