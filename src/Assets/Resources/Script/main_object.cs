@@ -129,7 +129,7 @@ public class main_object : MonoBehaviour {
 
 			//終盤カードビン使用フラグ
 			Debug.Log ("カードロード数次 " + cc_wa);
-			for (int oc = 0; oc < 7; oc++) {
+			for (int oc = 0; oc < s6_c.Length; oc++) {
 				s6_c [oc] = int.Parse (loa_c [rw_c]);
 				rw_c ++;
 			}
@@ -1008,7 +1008,7 @@ public class main_object : MonoBehaviour {
 		data = data + "," + GameObject.Find ("g0000et_itembox").GetComponent<itembox_object>().c_num.ToString();
 
 		data = data + ",カード枚数(最終)";
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < s6_c.Length; i++) {
 			data = data + "," + s6_c[i].ToString ();
 		}
 		
