@@ -860,10 +860,10 @@ public class main_object : MonoBehaviour {
 	}
 
 	public void wait_pic(string name , int no , float t){
-		IEnumerator coro = wait_vis_co (name , no , t);
+		IEnumerator coro = wait_pic_co (name , no , t);
 		StartCoroutine (coro);
 	}
-	IEnumerator wait_vis_co(string name , int no , float t){
+	IEnumerator wait_pic_co(string name , int no , float t){
 		no_operate_vis ();
 		yield return new WaitForSeconds (t);
 		chpic (name , no);
